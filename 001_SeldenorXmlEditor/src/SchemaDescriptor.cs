@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
-using ICSharpCode.TextEditor.Util;
 using System.Xml.Schema;
 
 namespace Seldenor.XmlEditor {

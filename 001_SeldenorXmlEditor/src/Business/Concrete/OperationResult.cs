@@ -1,4 +1,3 @@
-using Seldenor.XmlEditor.Business.Abstract;
 
 namespace Seldenor.XmlEditor.Business.Concrete
 {

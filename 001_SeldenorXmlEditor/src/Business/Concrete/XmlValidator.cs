@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Schema;
-using Seldenor.XmlEditor.Business.Abstract;
 
 namespace Seldenor.XmlEditor.Business.Concrete
 {

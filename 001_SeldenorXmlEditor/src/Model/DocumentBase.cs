@@ -3,16 +3,15 @@ using System.IO;
 using System.Windows.Forms;
 using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Document;
-using ICSharpCode.TextEditor.Util;
 
-namespace Seldenor.XmlEditor {
-	public class DocumentDescriptor {
+namespace Seldenor.XmlEditor.Model {
+	public class DocumentBase {
 		private string _name;
 		private string _path;
 		private bool _isDirty;
 		private string _text;
 
-		public DocumentDescriptor() {
+		public DocumentBase() {
 			_name = "New Document";
 			_path = string.Empty;
 			_isDirty = false;
