@@ -6,6 +6,8 @@ using ICSharpCode.TextEditor.Actions;
 using ICSharpCode.TextEditor.Addons;
 using System.Windows.Forms;
 using System.Drawing;
+using Seldenor.XmlEditor.Presentation.Commands;
+using Seldenor.XmlEditor.Presentation.Views;
 
 namespace Seldenor.XmlEditor
 {
@@ -28,6 +30,36 @@ namespace Seldenor.XmlEditor
 			// Every document change rebuilds the foldings, so folding cost grows with document
 			// size on each edit.
 			Document.DocumentChanged += new DocumentEventHandler(Document_DocumentChanged);
+
+			UndoCommand = new Command("Undo", Undo, CanUndo);
+			RedoCommand = new Command("Redo", Redo, CanRedo);
+			CutCommand = new Command("Cut", Cut, CanCut);
+			CopyCommand = new Command("Copy", Copy, CanCopy);
+			PasteCommand = new Command("Paste", Paste, CanPaste);
+			SelectAllCommand = new Command("SelectAll", SelectAll, CanSelectAll);
+			FindAndReplaceCommand = new Command("FindAndReplace", FindAndReplace, CanSelectAll);
+		}
+
+		public ICommand UndoCommand { get; private set; }
+
+		public ICommand RedoCommand { get; private set; }
+
+		public ICommand CutCommand { get; private set; }
+
+		public ICommand CopyCommand { get; private set; }
+
+		public ICommand PasteCommand { get; private set; }
+
+		public ICommand SelectAllCommand { get; private set; }
+
+		public ICommand FindAndReplaceCommand { get; private set; }
+
+		/// <summary>
+		/// Opens a find-and-replace dialog on this editor.
+		/// </summary>
+		private void FindAndReplace()
+		{
+			new FindAndReplaceDialog(this).Show(FindForm());
 		}
 
 		/// <summary>

@@ -179,6 +179,10 @@ namespace Seldenor.XmlEditor.Presentation.Views
 										selectAllToolStripMenuItem);
 
 			//initial synchronization
+			foreach (var document in presenter.Documents)
+			{
+				AddTreeNode(document);
+			}
 			UpdateChildViews();
 		}
 
@@ -235,11 +239,6 @@ namespace Seldenor.XmlEditor.Presentation.Views
 				}
 
 				if (containerMain.Panel2Collapsed) containerMain.Panel2Collapsed = false;
-
-				foreach (var document in presenter.Documents)
-				{
-					AddTreeNode(document);
-				}
 			}
 		}
 
