@@ -101,6 +101,7 @@ namespace ICSharpCode.TextEditor.Document
 			try
 			{
 				textArea.Text = text;
+				textArea.Select(0, 0);
 			}
 			finally
 			{

@@ -77,10 +77,11 @@ namespace Seldenor.XmlEditor.Tests
         }
 
         /// <summary>
-        /// A user's edit: the text is typed over the selection.
+        /// A user's edit: the whole text is selected and the new text typed over it.
         /// </summary>
         protected void Type(string text)
         {
+            Editor.TextArea.SelectAll();
             Editor.TextArea.SelectedText = text;
         }
 

@@ -142,7 +142,6 @@ namespace Seldenor.XmlEditor.Tests
             Assert.Equal("saved.xml - Seldenor's XML Editor", View.Text);
             Assert.False(IsEnabled("saveMenu"));
 
-            Click("selectAllToolStripMenuItem");
             Type("<b/>");
             Click("saveTool");
             Assert.Equal("<b/>", File.ReadAllText(saved));

@@ -181,9 +181,12 @@ namespace Seldenor.XmlEditor.Properties {
             }
         }
 
+        /// <summary>
+        ///   Resource names must differ in more than case, so cut shares the image of Cut.
+        /// </summary>
         internal static System.Drawing.Bitmap cut {
             get {
-                return (System.Drawing.Bitmap)ResourceManager.GetObject("cut", resourceCulture);
+                return (System.Drawing.Bitmap)ResourceManager.GetObject("Cut", resourceCulture);
             }
         }
 
