@@ -200,26 +200,22 @@ namespace ICSharpCode.TextEditor.Document
 		public int Length { get; private set; }
 	}
 
+	/// <summary>
+	/// Highlighting is not drawn by this stand-in: the text always shows plain.
+	/// </summary>
 	public interface IHighlightingStrategy
 	{
-		string Name { get; }
 	}
 
 	public static class HighlightingStrategyFactory
 	{
 		public static IHighlightingStrategy CreateHighlightingStrategy(string name)
 		{
-			return new HighlightingStrategy(name);
+			return new HighlightingStrategy();
 		}
 
 		private class HighlightingStrategy : IHighlightingStrategy
 		{
-			public HighlightingStrategy(string name)
-			{
-				Name = name;
-			}
-
-			public string Name { get; private set; }
 		}
 	}
 
@@ -297,11 +293,6 @@ namespace ICSharpCode.TextEditor.Document
 	/// </summary>
 	public class DefaultTextEditorProperties : ITextEditorProperties
 	{
-		public DefaultTextEditorProperties()
-		{
-			Font = new Font(FontFamily.GenericMonospace, 10);
-		}
-
 		public Font Font { get; set; }
 		public IndentStyle IndentStyle { get; set; }
 		public bool ShowSpaces { get; set; }
