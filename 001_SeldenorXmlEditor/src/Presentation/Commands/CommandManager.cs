@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Seldenor.XmlEditor.Presentation.Commands
@@ -27,9 +28,10 @@ namespace Seldenor.XmlEditor.Presentation.Commands
 
         private void OnIdle(object sender, EventArgs e)
         {
-            foreach (var binding in Bindings.ToArray())
+            // A command bound to several items is asked once.
+            foreach (var command in Bindings.Select(b => b.Command).Distinct().ToArray())
             {
-                binding.Command.Refresh();
+                command.Refresh();
             }
         }
     }

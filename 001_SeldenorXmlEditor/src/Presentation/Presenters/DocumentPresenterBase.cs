@@ -1,4 +1,3 @@
-using System;
 using System.ComponentModel;
 using Seldenor.XmlEditor.Business;
 using Seldenor.XmlEditor.Model;

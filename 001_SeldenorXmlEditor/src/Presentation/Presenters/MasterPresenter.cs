@@ -80,7 +80,7 @@ namespace Seldenor.XmlEditor.Presentation.Presenters
         /// </summary>
         public void Open(string fileName)
         {
-            Load(name => Add(documentFactory.LoadDocument(name)), fileName);
+            Attempt(name => Add(documentFactory.LoadDocument(name)), fileName);
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace Seldenor.XmlEditor.Presentation.Presenters
             string fileName = string.Empty;
             if (interactionManager.AskForSchemaFile(ref fileName))
             {
-                Load(CurrentXmlDocument.LoadSchema, fileName);
+                Attempt(CurrentXmlDocument.LoadSchema, fileName);
             }
         }
 
@@ -200,22 +200,25 @@ namespace Seldenor.XmlEditor.Presentation.Presenters
             string fileName = string.Empty;
             if (interactionManager.AskForStyleFile(ref fileName))
             {
-                Load(CurrentXmlDocument.LoadStyle, fileName);
+                Attempt(CurrentXmlDocument.LoadStyle, fileName);
             }
         }
 
         /// <summary>
-        /// A file that cannot be read is shown as an error, and nothing changes.
+        /// Reads or writes the file; one that cannot be read or written is shown as an error,
+        /// nothing changes, and the answer is false.
         /// </summary>
-        private void Load(Action<string> load, string fileName)
+        private bool Attempt(Action<string> work, string fileName)
         {
             try
             {
-                load(fileName);
+                work(fileName);
+                return true;
             }
             catch (Exception ex)
             {
                 interactionManager.ShowError(ex.Message);
+                return false;
             }
         }
 
@@ -290,19 +293,12 @@ namespace Seldenor.XmlEditor.Presentation.Presenters
         }
 
         /// <summary>
-        /// A file that cannot be written is shown as an error and counts as not saved.
+        /// A file that cannot be written counts as not saved.
         /// </summary>
         private bool Write(DocumentPresenterBase document, string fileName)
         {
-            try
-            {
-                document.Save(fileName);
-            }
-            catch (Exception ex)
-            {
-                interactionManager.ShowError(ex.Message);
-                return false;
-            }
+            if (!Attempt(document.Save, fileName)) return false;
+
             // The caption shows the name, which a save may change.
             if (document == CurrentDocument) OnPropertyChanged("CurrentDocument");
             return true;
