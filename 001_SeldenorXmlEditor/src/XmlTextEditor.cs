@@ -250,11 +250,10 @@ namespace Seldenor.XmlEditor
 		public void SelectText(Int32 start, Int32 length)
 		{
 			Int32 len = Document.TextLength;
-			// When the range runs past the end, length is cut so it stops one character before the
-			// end; for a text of 10 characters, start 4 and length 10 give length 5, ending at
-			// offset 9.
+			// When the range runs past the end, length is cut so it stops at the end; for a text of
+			// 10 characters, start 4 and length 10 give length 6, ending at offset 10.
 			if (len < start + length)
-				length = len - 1 - start;
+				length = len - start;
 
 			// The caret is moved to the end of the range before the selection is set, so the
 			// selected text is brought into view.

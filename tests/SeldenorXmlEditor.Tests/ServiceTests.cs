@@ -25,6 +25,18 @@ namespace Seldenor.XmlEditor.Tests
         }
 
         [Fact]
+        public void FailedSaveLeavesTheDocumentDirtyUnderItsName()
+        {
+            var document = DocumentDescriptor.Instance;
+            document.Open(Write("a.xml", "<a/>"));
+            document.IsDirty = true;
+
+            Assert.ThrowsAny<IOException>(() => document.Save(Path.Combine(Folder, "missing", "b.xml")));
+            Assert.Equal(Path.Combine(Folder, "a.xml"), document.FullPath);
+            Assert.True(document.IsDirty);
+        }
+
+        [Fact]
         public void WellFormednessIsCheckedWithoutSchema()
         {
             var service = new ValidationService();

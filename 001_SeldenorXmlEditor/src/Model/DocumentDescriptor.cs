@@ -168,14 +168,13 @@ namespace Seldenor.XmlEditor.Model
             {
                 fi = new FileInfo(fileName);
 
+                // The file is written before any field changes, so a failed write leaves the
+                // document dirty under its old name and path.
+                File.WriteAllText(fi.FullName, Text);
+
                 Name = fi.Name;
                 Path = fi.Directory.FullName;
-                // IsDirty is cleared before writing, so a failed write leaves the document marked
-                // clean with the new name and path.
                 IsDirty = false;
-
-                // FullPath is built from the Name and Path just set, so it matches fileName.
-                File.WriteAllText(FullPath, Text);
             }
         }
 
